@@ -101,9 +101,7 @@ public class DiceControl : MonoBehaviour {
 				collider.isTrigger = false;
 			}
 			
-			// rot takes the position, not the rotation, so the rotation tolerance compares
-			// positions too.
-			Vector3 rot = this.transform.position;
+			Vector3 rot = this.transform.eulerAngles;
 			Vector3 pos = this.transform.position;
 			
           // Sampled every 10 frames: stopped only when every axis moved less than 0.02 since the

@@ -22,13 +22,11 @@ public class PinDisplayScript : MonoBehaviour {
 			// A value of 1 on colour 0 gets a red pip.
 			if(colorNo == 0 && displayValue == 1)		guiTexture.color = new Vector4(0.7f,0.0f,0.0f,0.5f);
 			//画像決め
-			guiTexture.texture = DicePinTex[displayValue];
+			guiTexture.texture = DicePinTex[displayValue - 1];
 			//表示
 			guiTexture.enabled = true;
 		
 		}else{
-			// DicePinTex is indexed by displayValue directly, so the array needs entries up to the
-			// highest value shown.
 			if(guiTexture.enabled == true)
 			guiTexture.enabled = false;
 		}

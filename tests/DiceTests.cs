@@ -29,4 +29,42 @@ public class DiceTests
 		Assert.Equal(3, screen.Split('\n').Count(l => l.StartsWith("die ") && l.Contains(" stopped value 2 colour 2 dice-mat-2")));
 		Assert.Contains("number: 20", screen);
 	}
+
+	[Fact]
+	public void ADieStillTurningOnTheSpotIsNotStoppedUntilItRests()
+	{
+		Scene scene = Play("frames 1", Throw);
+		for (int i = 0; i < 30; i++)
+		{
+			scene.Run("land 0 " + 3 * i + " 0");
+			scene.Run("frames 1");
+		}
+		Assert.False(scene.dice[0].stop);
+
+		scene.Run("frames 25");
+		Assert.True(scene.dice[0].stop);
+		Assert.Equal(1, scene.dice[0].diceValue);
+	}
+
+	[Fact]
+	public void APipFaceShowsItsOwnTextureTintedByColourAndHidesAtZero()
+	{
+		Scene scene = Play("frames 1");
+		GUITexture face = scene.pin.guiTexture;
+		Assert.Equal("pin-1", face.texture.name);
+		Assert.Equal(new Color(0.7f, 0, 0, 0.5f), face.color);
+
+		scene.pin.displayValue = 6;
+		foreach (int colour in new[] { 0, 4, 2 })
+		{
+			scene.pin.colorNo = colour;
+			scene.Run("frames 1");
+			Assert.Equal("pin-6", face.texture.name);
+			Assert.Equal(colour == 2 ? new Color(1, 1, 1, 0.5f) : new Color(0.2f, 0.2f, 0.2f, 0.5f), face.color);
+		}
+
+		scene.pin.displayValue = 0;
+		scene.Run("frames 1");
+		Assert.False(face.enabled);
+	}
 }
