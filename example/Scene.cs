@@ -210,7 +210,7 @@ public class Scene
 				}
 				return "";
 			case "frames":
-				for (int i = 0; i < n(1); i++)
+				for (int i = 0, count = (int)n(1); i < count; i++)
 				{
 					Engine.Frame();
 					Input.touches = new Touch[0];

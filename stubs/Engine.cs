@@ -12,16 +12,16 @@ namespace UnityEngine
 	{
 		public virtual string name { get; set; }
 
-		// Copies the original's game object and its components (not its children).
+		// Copies the original component's game object and its components (not its children).
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			GameObject from = original as GameObject ?? ((Component)original).gameObject;
+			GameObject from = ((Component)original).gameObject;
 			GameObject copy = new GameObject(from.name + "(Clone)");
 			foreach (Component c in from.components.Where(c => !(c is Transform)))
 				copy.Attach((Component)c.MemberwiseClone());
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
-			return original is GameObject ? copy : copy.GetComponent(original.GetType());
+			return copy.GetComponent(original.GetType());
 		}
 	}
 
@@ -89,8 +89,8 @@ namespace UnityEngine
 		internal bool awoken, started;
 		internal bool live { get { return enabled && gameObject.activeSelf; } }
 
-		public void StartCoroutine(IEnumerator routine) { Engine.Start(routine); }
-		public void StartCoroutine_Auto(IEnumerator routine) { Engine.Start(routine); }
+		public void StartCoroutine(IEnumerator routine) { Engine.Resume(routine); }
+		public void StartCoroutine_Auto(IEnumerator routine) { Engine.Resume(routine); }
 	}
 
 	// Scale is kept but not passed on to children.
@@ -248,7 +248,7 @@ namespace UnityEngine
 			foreach (var r in routines.Where(r => r.at <= Time.time).ToArray())
 			{
 				routines.Remove(r);
-				Start(r.routine);
+				Resume(r.routine);
 			}
 			GUI.labels.Clear();
 			foreach (MonoBehaviour b in list.Where(b => b.started && b.live))
@@ -257,7 +257,7 @@ namespace UnityEngine
 		}
 
 		// Runs the routine to its next yield, and keeps it until its wait runs out.
-		internal static void Start(IEnumerator routine)
+		internal static void Resume(IEnumerator routine)
 		{
 			if (routine.MoveNext())
 				routines.Add((routine, Time.time + ((routine.Current as WaitForSeconds)?.seconds ?? 0)));
