@@ -24,7 +24,7 @@ public class DiceTests
 	static Scene Do(Scene scene, params string[] commands)
 	{
 		foreach (string command in commands.SelectMany(c => c.Split(';')))
-			scene.Run(command);
+			Assert.Equal("", scene.Run(command));
 		return scene;
 	}
 
