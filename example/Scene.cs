@@ -116,13 +116,13 @@ public class Scene
 
 		GameObject bolt = new GameObject("Lightning");
 		bolt.transform.position = new Vector3(0, 30, 0);
-		bolt.AddComponent<Renderer>().material = new Material { name = "lightning-mat" };
+		Material boltMaterial = bolt.AddComponent<Renderer>().material = new Material { name = "lightning-mat" };
 		lightning = bolt.AddComponent<lightningASc>();
 		Texture2D[] bolts = Textures("lightning-", 3);
 		lightning.tex00 = bolts[0];
 		lightning.tex01 = bolts[1];
 		lightning.tex02 = bolts[2];
-		bolt.GetComponent<Renderer>().material.SetTexture("_MainTex", bolts[0]);
+		boltMaterial.SetTexture("_MainTex", bolts[0]);
 		lightning.aniOn = true;
 		lightning.pos = dice[0].transform;
 
