@@ -93,7 +93,7 @@ public class NumDisplayScript : MonoBehaviour {
 		//0-9 中央の数値を表示する
 		if((displayValue >= 0 ) && (displayValue < 10)){
 
-			if(displayView) GUITex[0].enabled = true;
+			if(displayView && displayValue > 0) GUITex[0].enabled = true;
 				else GUITex[0].enabled = false;
 			GUITex[1].enabled = false;
 			GUITex[2].enabled = false;

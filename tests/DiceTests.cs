@@ -195,12 +195,12 @@ public class DiceTests
 	}
 
 	[Fact]
-	public void ANumberShowsOneTwoOrThreeDigitsCentredOnCenterPos()
+	public void ANumberShowsOneTwoOrThreeDigitsCentredOnCenterPosAndNoneAtZero()
 	{
 		Scene scene = Play("frames 1");
 		NumDisplayScript number = scene.numbers[0];
 		foreach ((int value, string digits, float[] x) in new[] { (7, "7", new[] { 740f }), (42, "42", new[] { 756f, 724f }),
-			(123, "123", new[] { 772f, 740f, 708f }), (1234, "234", new[] { 772f, 740f, 708f }) })
+			(123, "123", new[] { 772f, 740f, 708f }), (1234, "234", new[] { 772f, 740f, 708f }), (0, "", new float[0]) })
 		{
 			number.displayValue = value;
 			Do(scene, "frames 1");
