@@ -17,24 +17,17 @@ public class lightningASc : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		var g_4 = true;
 		// Only x and z follow pos; the effect keeps its own height.
-		if (diceChase == g_4)
+		if (diceChase)
 		{
 			float lpX = pos.transform.position.x;
-			UnityEngine.Vector3 pos_6 = transform.position;
-			float pos_8;
-			float pos_7;
-			pos_6.x = (pos_7 = (pos_8 = lpX));
-			UnityEngine.Vector3 pos_9;
-			transform.position = (pos_9 = pos_6);
+			UnityEngine.Vector3 myPos = transform.position;
+			myPos.x = lpX;
+			transform.position = myPos;
 			float lpZ = pos.transform.position.z;
-			UnityEngine.Vector3 pos_10 = transform.position;
-			float pos_12;
-			float pos_11;
-			pos_10.z = (pos_11 = (pos_12 = lpZ));
-			UnityEngine.Vector3 pos_13;
-			transform.position = (pos_13 = pos_10);
+			myPos = transform.position;
+			myPos.z = lpZ;
+			transform.position = myPos;
 		}
 		if (aniOn)
 		{
