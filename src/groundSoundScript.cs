@@ -46,13 +46,12 @@ public class groundSoundScript : UnityEngine.MonoBehaviour
 		}
 	}
 
-	public virtual System.Collections.IEnumerator soundPlay(int aaa)
+	public virtual System.Collections.IEnumerator soundPlay(int count)
 	{
-		int i = default(int);
-		i = 0;
-		// aaa must not exceed the length of sound, or indexing fails; each clip replaces the last
+		int i = 0;
+		// count must not exceed the length of sound, or indexing fails; each clip replaces the last
 		// after 0.1 seconds.
-		while (i < aaa)
+		while (i < count)
 		{
 			audio.clip = sound[i];
 			audio.Play();
