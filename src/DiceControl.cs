@@ -62,11 +62,10 @@ public class DiceControl : MonoBehaviour {
 
 	public void Update ()
 	{
-		bool b = true;
 		if( prepare )
 		{
 			// A die stopped from an earlier throw is reset to its start point with a fresh spin.
-			if( stop == b )
+			if( stop )
 			{
 				stop = false;
 				this.transform.position = firstPos;
@@ -163,9 +162,8 @@ public class DiceControl : MonoBehaviour {
 		
 	public void OnCollisionEnter(Collision other)
 	{
-		bool b2 = true;
 		// Only colliders whose name starts with "Cup" sound.
-		if( other.transform.name.StartsWith("Cup") && SoundOn==b2 )
+		if( other.transform.name.StartsWith("Cup") && SoundOn )
 		{
 			if( audio.volume < 1)
 				audio.volume = 1;

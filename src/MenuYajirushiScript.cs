@@ -80,8 +80,8 @@ public class MenuYajirushiScript : MonoBehaviour {
 	//自分をタップしているか   rectPos:ターゲットRECT
 	public bool touchposInRect(Vector2 tPos,Rect rectPos){
 		//画面サイズ
-		int sw = (int)Screen.width;//上下になるギャップを計算したいので座標軸をかけるためにintにする
-		int sh = (int)Screen.height;
+		int sw = Screen.width;//上下になるギャップを計算したいので座標軸をかけるためにintにする
+		int sh = Screen.height;
 		
 		// Edges are inclusive, so a touch on the border counts as a hit.
 		if((0 <= tPos.x - rectPos.x)   &&

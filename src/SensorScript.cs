@@ -47,13 +47,13 @@ public class SensorScript : UnityEngine.MonoBehaviour
 		}
 		if (UnityEngine.Input.GetKeyDown("a"))
 		{
-			bullit = (UnityEngine.Object.Instantiate((UnityEngine.Object)obj, transform.position, UnityEngine.Quaternion.identity) as UnityEngine.Transform);
+			bullit = (UnityEngine.Object.Instantiate(obj, transform.position, UnityEngine.Quaternion.identity) as UnityEngine.Transform);
 		}
 		// This fires on every frame while exactly one touch is held, so one long touch spawns a
 		// copy each frame, not one per tap.
 		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(tCount, 1))
 		{
-			bullit = (UnityEngine.Object.Instantiate((UnityEngine.Object)obj, transform.position, UnityEngine.Quaternion.identity) as UnityEngine.Transform);
+			bullit = (UnityEngine.Object.Instantiate(obj, transform.position, UnityEngine.Quaternion.identity) as UnityEngine.Transform);
 		}
 		// obj02 turns at most one degree per axis per frame toward the tilt target, so it lags a
 		// fast tilt; x follows acceleration x and z follows acceleration y.
