@@ -21,8 +21,6 @@ public class MenuLRScript : MonoBehaviour {
 		// followed.
 		Rect inset = guiTexture.pixelInset;
 		inset.width = menuTextureObj.guiTexture.pixelInset.width*0.5f;
-		guiTexture.pixelInset = inset;
-		inset = guiTexture.pixelInset;
 		inset.height = menuTextureObj.guiTexture.pixelInset.height*0.5f;
 		guiTexture.pixelInset = inset;
 	}
@@ -44,11 +42,7 @@ public class MenuLRScript : MonoBehaviour {
 		if(menuTextureSC.iconType == 1){
 			Color myColor = guiTexture.color;
 			myColor.r = menuTextureSC.colorList[myNum].r;
-			guiTexture.color = myColor;
-			myColor = guiTexture.color;
 			myColor.g = menuTextureSC.colorList[myNum].g;
-			guiTexture.color = myColor;
-			myColor = guiTexture.color;
 			myColor.b = menuTextureSC.colorList[myNum].b;
 			guiTexture.color = myColor;
 			}
