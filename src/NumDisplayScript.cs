@@ -42,10 +42,8 @@ public class NumDisplayScript : MonoBehaviour {
 		for(i=0;i<keta;i++){
 			//基本的にどんなにキリが良くても偶数にしちゃ駄目なんだよなぁ
 			Rect numInset = GUITex[i].pixelInset;
-			int numWsize = heightSize/2;
-			numInset.width = numWsize;
-			int numHsize = heightSize;
-			numInset.height = numHsize;
+			numInset.width = heightSize/2;
+			numInset.height = heightSize;
 			GUITex[i].pixelInset = numInset;
 		}
 
@@ -75,14 +73,11 @@ public class NumDisplayScript : MonoBehaviour {
 			GUITex[i].color = numColor;
 			//基本的にどんなにキリが良くても偶数にしちゃ駄目なんだよなぁ
 			numInset = GUITex[i].pixelInset;
-			int numWsize = heightSize/2;
-
-			numInset.width = numWsize;
+			numInset.width = heightSize/2;
 
 
 
-			int numHsize = heightSize;
-			numInset.height = numHsize;
+			numInset.height = heightSize;
 			GUITex[i].pixelInset = numInset;
 		}
 
@@ -101,11 +96,9 @@ public class NumDisplayScript : MonoBehaviour {
 
 			numInset = GUITex[0].pixelInset;
 			// heightSize/4 is integer division, e.g. 64 gives 16, centring a 32-wide digit.
-			float tpw = centerPos.x - heightSize/4;
-			numInset.x = tpw;
+			numInset.x = centerPos.x - heightSize/4;
 
-			float tph = centerPos.y - heightSize/2;
-			numInset.y = tph;
+			numInset.y = centerPos.y - heightSize/2;
 			GUITex[0].pixelInset = numInset;
 
 
@@ -126,20 +119,16 @@ public class NumDisplayScript : MonoBehaviour {
 			numInset = GUITex[0].pixelInset;
 			// Ones digit sits right of centre and tens digit left, e.g. with heightSize 64, x at 0
 			// and -32.
-			float pw = centerPos.x;
-			numInset.x = pw;
+			numInset.x = centerPos.x;
 			
-			float ph = centerPos.y - heightSize/2;
-			numInset.y = ph;
+			numInset.y = centerPos.y - heightSize/2;
 			GUITex[0].pixelInset = numInset;
 
 
 			numInset = GUITex[1].pixelInset;
-			float pw2 = centerPos.x - heightSize/2;
-			numInset.x = pw2;
+			numInset.x = centerPos.x - heightSize/2;
 			
-			float ph2 = centerPos.y - heightSize/2;
-			numInset.y = ph2;
+			numInset.y = centerPos.y - heightSize/2;
 			GUITex[1].pixelInset = numInset;
 
 			//endif
@@ -156,24 +145,20 @@ public class NumDisplayScript : MonoBehaviour {
 
 				//高さ決め
 				numInset = GUITex[i].pixelInset;
-				float ph4 = centerPos.y - heightSize/2;
-				numInset.y = ph4;
+				numInset.y = centerPos.y - heightSize/2;
 				GUITex[i].pixelInset = numInset;
 
 				//幅決め		
 				numInset = GUITex[0].pixelInset;
-				float pw3 = centerPos.x + heightSize/4;
-				numInset.x = pw3;
+				numInset.x = centerPos.x + heightSize/4;
 				GUITex[0].pixelInset = numInset;
 				
 				numInset = GUITex[1].pixelInset;
-				float pw4 = centerPos.x - heightSize/4;
-				numInset.x = pw4;
+				numInset.x = centerPos.x - heightSize/4;
 				GUITex[1].pixelInset = numInset;
 				
 				numInset = GUITex[2].pixelInset;
-				float pw5 = centerPos.x - heightSize*3/4;
-				numInset.x = pw5;
+				numInset.x = centerPos.x - heightSize*3/4;
 				GUITex[2].pixelInset = numInset;
 			}
 
@@ -185,12 +170,11 @@ public class NumDisplayScript : MonoBehaviour {
 
 				//数字当りを行う
 
-			int base1 = 1;
+			int place = 1;
 			for(i=0;i<3;i++){//位置はテクスチャ単位
 				// Selects digit i, e.g. 123 gives 3, 2, 1.
-				int base2 = (displayValue/base1)%10;
-				GUITex[i].texture = numTex[base2];
-				base1 *= 10;
+				GUITex[i].texture = numTex[(displayValue/place)%10];
+				place *= 10;
 				}
 
 
