@@ -166,19 +166,14 @@ public class MenuTextureScript : MonoBehaviour {
 				// nowPos can pass 1 on the last frame; Vector3.Lerp clamps so positions stop at
 				// the target.
 				menuLRObj[i].position = Vector3.Lerp(beforePos[i],beforePos[i+g],nowPos);						//一つ目のオブジェクトを判定する、座標を移動する
-				float buttonWSize = Mathf.Lerp(buttonSize[i],buttonSize[i+g],nowPos);
 				Rect buttonInset = menuLRObj[i].gameObject.guiTexture.pixelInset;
-				buttonInset.width = buttonWSize;
-				float buttonHSize = Mathf.Lerp(buttonSize[i],buttonSize[i+g],nowPos);
-				buttonInset.height = buttonHSize;
-				float buttonX = buttonInset.width * -0.5f;
-				buttonInset.x = buttonX;
-				float buttonY = buttonInset.height * -0.5f;
-				buttonInset.y = buttonY;
+				buttonInset.width = Mathf.Lerp(buttonSize[i],buttonSize[i+g],nowPos);
+				buttonInset.height = Mathf.Lerp(buttonSize[i],buttonSize[i+g],nowPos);
+				buttonInset.x = buttonInset.width * -0.5f;
+				buttonInset.y = buttonInset.height * -0.5f;
 				menuLRObj[i].gameObject.guiTexture.pixelInset = buttonInset;
-				float buttonAleftD = Mathf.Lerp(buttonAlpha[i],buttonAlpha[i+g],nowPos);
 				Color buttonColor = menuLRObj[i].gameObject.guiTexture.color;
-				buttonColor.a = buttonAleftD;
+				buttonColor.a = Mathf.Lerp(buttonAlpha[i],buttonAlpha[i+g],nowPos);
 				menuLRObj[i].gameObject.guiTexture.color = buttonColor;
 
 			}
@@ -249,18 +244,13 @@ public class MenuTextureScript : MonoBehaviour {
 		for(i=0;i<=4;i++){
 			menuLRObj[i].position = beforePos[i];
 			Rect buttonInset = menuLRObj[i].gameObject.guiTexture.pixelInset;
-			int buttonTS = buttonSize[i];
-			buttonInset.width = buttonTS;
-			int buttonSS = buttonSize[i];
-			buttonInset.height = buttonSS;
-			float buttonX = buttonSize[i]* -0.5f;
-			buttonInset.x = buttonX;
-			float buttonY = buttonSize[i]* -0.5f;
-			buttonInset.y = buttonY;
+			buttonInset.width = buttonSize[i];
+			buttonInset.height = buttonSize[i];
+			buttonInset.x = buttonSize[i]* -0.5f;
+			buttonInset.y = buttonSize[i]* -0.5f;
 			menuLRObj[i].gameObject.guiTexture.pixelInset = buttonInset;
-			float buttonAleft = buttonAlpha[i];
 			Color buttonColor = menuLRObj[i].gameObject.guiTexture.color;
-			buttonColor.a = buttonAleft;
+			buttonColor.a = buttonAlpha[i];
 			menuLRObj[i].gameObject.guiTexture.color = buttonColor;
 			}
 
